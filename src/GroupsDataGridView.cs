@@ -72,7 +72,7 @@ namespace TELTATRO.IndexingSynonymEditorKit {
        if (string.IsNullOrEmpty(g)) continue;
        XmlNode group=XmlNodeWrapper.AddChild(node.Node, "SynonymGroup");
        XmlNodeWrapper.SetAttribute(group, "Stem", r.Cells["Stem"].Value);
-       StringList l=new StringList(Value.GetStringValue(g, ""), 'N');
+       StringList l=new StringList(Value.GetStringValue(g, ""), '\n');
        foreach (string g1 in l) {
          // Leading and trailing '=' are trimmed before splitting. The empty pieces from "a==b" are
          // skipped below, so "=car==auto=" still gives only "car" and "auto".

@@ -167,13 +167,13 @@ public class IndexingSynonymEditor : PropertiesEditor {
   }
 
   protected virtual bool OnViewRefreshCommand(CommandContext cc) {
-   // Both passes report the command as handled. Only the update pass does anything: it enables the
-   // command once a file is loaded.
+   // The update pass enables the command once a file is loaded; the run pass goes to the base,
+   // which reloads the pages.
    if (cc.InUpdate) {
      cc.Enabled = mFile!=null;
     return true;
    }
-   return true;
+   return base.OnCommand(cc);
   }
   #endregion
  }
