@@ -72,7 +72,7 @@ namespace TELTATRO.IndexingSynonymEditorKit {
        if (string.IsNullOrEmpty(g)) continue;
        XmlNode group=XmlNodeWrapper.AddChild(node.Node, "SynonymGroup");
        XmlNodeWrapper.SetAttribute(group, "Stem", r.Cells["Stem"].Value);
-       StringList l=new StringList(Value.GetStringValue(g, ""), '\n');
+       StringList l=new StringList(g, '\n');
        foreach (string g1 in l) {
          // Leading and trailing '=' are trimmed before splitting. The empty pieces from "a==b" are
          // skipped below, so "=car==auto=" still gives only "car" and "auto".
@@ -103,8 +103,7 @@ namespace TELTATRO.IndexingSynonymEditorKit {
        Rows.Clear();
        foreach (XmlNode child in node.ChildNodes) {
          if (child.Name != "SynonymGroup") continue;
-         int p1=Rows.Add();
-         DataGridViewRow row=Rows[p1];
+         DataGridViewRow row=Rows[Rows.Add()];
          StringList words=new StringList("", '=');
          foreach (XmlNode g in child.ChildNodes) {
            if (g.Name != "Word") continue;
