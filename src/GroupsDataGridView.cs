@@ -72,12 +72,12 @@ namespace TELTATRO.IndexingSynonymEditorKit {
        if (string.IsNullOrEmpty(g)) continue;
        XmlNode group=XmlNodeWrapper.AddChild(node.Node, "SynonymGroup");
        XmlNodeWrapper.SetAttribute(group, "Stem", r.Cells["Stem"].Value);
-       StringList l=new StringList(g, '\n');
-       foreach (string g1 in l) {
+       StringList lines=new StringList(g, '\n');
+       foreach (string line in lines) {
          // Leading and trailing '=' are trimmed before splitting. The empty pieces from "a==b" are
          // skipped below, so "=car==auto=" still gives only "car" and "auto".
-         StringList gs=new StringList(g1.Trim(new char[] {'='}), '=');
-         foreach (string w in gs) {
+         StringList words=new StringList(line.Trim(new char[] {'='}), '=');
+         foreach (string w in words) {
            if (string.IsNullOrEmpty(w)) continue;
            XmlNodeWrapper.AddChild(group, "Word").InnerText=w;
          }
@@ -105,9 +105,9 @@ namespace TELTATRO.IndexingSynonymEditorKit {
          if (child.Name != "SynonymGroup") continue;
          DataGridViewRow row=Rows[Rows.Add()];
          StringList words=new StringList("", '=');
-         foreach (XmlNode g in child.ChildNodes) {
-           if (g.Name != "Word") continue;
-           words.Add(g.InnerText);
+         foreach (XmlNode word in child.ChildNodes) {
+           if (word.Name != "Word") continue;
+           words.Add(word.InnerText);
          }
          // Joined with '=' so that GetXml splits it back into the same words.
          row.Cells["Group"].Value = words.ToString();
