@@ -181,14 +181,14 @@ namespace TELTATRO.AppKit {
    XmlElement e = FindElement(path);
    if (path.Name == "outerXml") {
     XmlDocumentFragment fragment = mDocument.CreateDocumentFragment();
-    fragment.InnerXml = Value.GetStringValue(value, "");
+    fragment.InnerXml = Convert.ToString(value);
     if (e == null) {
      mDocument.DocumentElement.AppendChild(fragment);
     } else {
      mDocument.DocumentElement.ReplaceChild(fragment, e);
     }
    } else if (e != null) {
-    e.SetAttribute(path.Name, Value.GetStringValue(value, ""));
+    e.SetAttribute(path.Name, Convert.ToString(value));
    }
   }
 
@@ -305,7 +305,7 @@ namespace TELTATRO.AppKit {
     if (c is CustomDataGridView) {
      ((CustomDataGridView)c).LoadXml((string)bag[path]);
     } else {
-     c.Text = Value.GetStringValue(bag[path], "");
+     c.Text = Convert.ToString(bag[path]);
     }
    }
   }

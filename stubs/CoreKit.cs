@@ -35,12 +35,6 @@ namespace TELTATRO.CoreKit {
   }
  }
 
- public static class Value {
-  public static string GetStringValue(object value, string defValue) {
-   return value == null ? defValue : value.ToString();
-  }
- }
-
  /// <summary>
  /// The system clipboard. "text" is the only format asked for.
  /// </summary>
